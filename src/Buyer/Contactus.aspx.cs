@@ -1,0 +1,24 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+public partial class Buyer_Contactus : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+            if (Session["UserAuthentication"] == null)
+            {
+                Session.Abandon();
+                Response.Redirect("~/Home.aspx");
+
+                Response.Cache.SetExpires(DateTime.Now.AddMinutes(-1));
+                Response.Cache.SetCacheability(HttpCacheability.NoCache);
+                Response.Cache.SetNoStore();
+            }
+        }
+    }
+}
