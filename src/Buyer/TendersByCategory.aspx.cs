@@ -47,6 +47,14 @@ public partial class Buyer_TendersByCategory : System.Web.UI.Page
         grvCategory.PageIndex = e.NewPageIndex;
         fillgrid(Convert.ToInt16(ddlCategory.SelectedValue));
     }
+    protected void grvCategory_RowCommand(object sender, GridViewCommandEventArgs e)
+    {
+        int Tid = Convert.ToInt16(e.CommandArgument);
+        if (e.CommandName == "as")
+        {
+            Response.Redirect("~/Buyer/Tender_Bidding.aspx?TenderId=" + Tid);
+        }
+    }
 
     protected void grvCategory_DataBound(object sender, EventArgs e)
     {
