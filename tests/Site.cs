@@ -36,7 +36,7 @@ public class Site
         foreach (Match input in Regex.Matches(form, "<input [^>]*>"))
         {
             string type = Attr(input.Value, "type"), name = Attr(input.Value, "name");
-            if (name != null && (type is null or "hidden" or "text" or "password" or "date" || input.Value.Contains("checked=")))
+            if (name != null && (type is null or "hidden" or "text" or "password" || input.Value.Contains("checked=")))
                 values[name] = Attr(input.Value, "value") ?? "";
         }
         foreach (Match select in Regex.Matches(form, "<select [^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
