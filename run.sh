@@ -29,6 +29,10 @@ stop() {
 }
 trap stop EXIT
 trap "exit 1" INT TERM
+for i in $(seq 60); do
+    curl -sf -o /dev/null "${SITE_URL}Home.aspx" && break
+    sleep 1
+done
 
 if [ "$mode" = test ]; then
     dotnet test "$here/tests" -nologo

@@ -3,21 +3,13 @@ using System.Text.RegularExpressions;
 // These tests change the second seeded buyer's profile and password, and put them back.
 public class BuyerTests
 {
-    static async Task<Site> Open(string page, string email, string password)
-    {
-        var site = new Site();
-        await site.SignIn(email, password);
-        await site.Get("Buyer/" + page);
-        return site;
-    }
-
     static string Selected(Site site, string id) =>
         Regex.Match(site.Html, "name=\"" + Regex.Escape(site.Name(id)) + "\"[^>]*>.*?<option selected=\"selected\" value=\"([^\"]*)\"", RegexOptions.Singleline).Groups[1].Value;
 
     [Fact]
     public async Task BidIsStoredAndCancelClearsTheCost()
     {
-        var site = await Open("Tender_Bidding.aspx?TenderId=3", "buyer@example.com", "buyer123");
+        var site = await Site.Open("Tender_Bidding.aspx?TenderId=3");
         Assert.Contains("Patel Infra", site.Html);
         await site.Post(new() { ["txtBid_Cost"] = "999", ["btnCancelBid"] = "Cancel" });
         Assert.DoesNotContain("value=\"999\"", site.Html);
@@ -29,7 +21,7 @@ public class BuyerTests
     [Fact]
     public async Task ProfileEditsAndUpdates()
     {
-        var site = await Open("BuyerProfile.aspx", "second@example.com", "second123");
+        var site = await Site.Open("BuyerProfile.aspx", "second@example.com", "second123");
         Assert.Contains("Shah Traders", site.Html);
         await site.Post(new() { ["btnEdit"] = "Edit" });
         Assert.Matches("value=\"Male\" checked=\"checked\"", site.Html);
@@ -61,7 +53,7 @@ public class BuyerTests
     [Fact]
     public async Task PasswordChangesOnlyWithTheRightOldOne()
     {
-        var site = await Open("ChangePassword.aspx", "second@example.com", "second123");
+        var site = await Site.Open("ChangePassword.aspx", "second@example.com", "second123");
         await site.Post(new() { ["txtOldpwd"] = "wrong", ["txtNewpwd"] = "fresh1", ["txtConfipwd"] = "fresh1", ["btnCP"] = "Change Password" });
         Assert.Contains("Password not Changed", site.Html);
         await site.Post(new() { ["txtOldpwd"] = "second123", ["txtNewpwd"] = "fresh1", ["txtConfipwd"] = "fresh1", ["btnCP"] = "Change Password" });

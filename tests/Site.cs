@@ -28,6 +28,14 @@ public class Site
         await Post(new() { ["txtEmail"] = email, ["txtPassword"] = password, ["btnLogin"] = "Sign in" });
     }
 
+    public static async Task<Site> Open(string page, string email = "buyer@example.com", string password = "buyer123")
+    {
+        var site = new Site();
+        await site.SignIn(email, password);
+        await site.Get("Buyer/" + page);
+        return site;
+    }
+
     /// <summary>Posts the page back; target and argument fill __EVENTTARGET and __EVENTARGUMENT.</summary>
     public async Task Post(Dictionary<string, string> fields, string target = "", string argument = "", (string Id, string FileName, byte[] Data)? file = null)
     {

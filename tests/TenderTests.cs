@@ -2,20 +2,12 @@ using System.Text.RegularExpressions;
 
 public class TenderTests
 {
-    static async Task<Site> Open(string page)
-    {
-        var site = new Site();
-        await site.SignIn();
-        await site.Get("Buyer/" + page);
-        return site;
-    }
-
     static string Day(int offset) => DateTime.Today.AddDays(offset).ToString("yyyy-MM-dd");
 
     [Fact]
     public async Task ActiveTendersPageThroughOpenOnesAndMarkTheAssigned()
     {
-        var site = await Open("ActiveTenders.aspx");
+        var site = await Site.Open("ActiveTenders.aspx");
         Assert.Contains("Road Resurfacing", site.Html);
         Assert.DoesNotContain("Canal Desilting", site.Html);
         Assert.Contains("Tender Assigned", site.Html);
@@ -29,7 +21,7 @@ public class TenderTests
     [Fact]
     public async Task BidButtonOpensTenderBiddingForItsTender()
     {
-        var site = await Open("ActiveTenders.aspx");
+        var site = await Site.Open("ActiveTenders.aspx");
         await site.Post(new() { ["btnBid"] = "Bid" });
         Assert.EndsWith("/Buyer/Tender_Bidding.aspx?TenderId=1", site.Url.PathAndQuery);
     }
@@ -37,7 +29,7 @@ public class TenderTests
     [Fact]
     public async Task ArchivedTendersAreTheEndedOnes()
     {
-        var site = await Open("ArchieveTenders.aspx");
+        var site = await Site.Open("ArchieveTenders.aspx");
         Assert.Contains("Canal Desilting", site.Html);
         Assert.Contains("Printer Cartridges", site.Html);
         Assert.DoesNotContain("Road Resurfacing", site.Html);
@@ -46,7 +38,7 @@ public class TenderTests
     [Fact]
     public async Task BidOnTenderStepsOneTenderAPage()
     {
-        var site = await Open("BidOnTender.aspx");
+        var site = await Site.Open("BidOnTender.aspx");
         Assert.Contains("Road Resurfacing", site.Html);
         await site.Post(new(), "lbtnPrevious");
         Assert.Contains("This is First Record", site.Html);
@@ -70,7 +62,7 @@ public class TenderTests
     [Fact]
     public async Task MasterPageFormsListTendersOfADateAndByTitle()
     {
-        var site = await Open("Buyer_Homepage.aspx");
+        var site = await Site.Open("Buyer_Homepage.aspx");
         Assert.Contains("action=\"DatewiseTenders.aspx\" method=\"get\"", site.Html);
         await site.Get("Buyer/DatewiseTenders.aspx?Udate=" + Day(0));
         Assert.Contains("Hospital Linen Supply", site.Html);
@@ -94,7 +86,7 @@ public class TenderTests
     [InlineData("TendersByEndingDate.aspx", "txtEndFrom=@10&txtEndTo=@15", "Bridge Inspection", 3)]
     public async Task SearchListsTheMatchingTendersWithTheirBidButtons(string page, string query, string other, int firstBid)
     {
-        var site = await Open(page);
+        var site = await Site.Open(page);
         var fields = query.Split('&').Select(f => f.Split('='))
             .ToDictionary(f => f[0], f => f[1].StartsWith('@') ? Day(int.Parse(f[1][1..])) : f[1]);
         fields["btnSearch"] = "Search";
@@ -113,7 +105,7 @@ public class TenderTests
     [InlineData("FAQ.aspx", "FAQ")]
     public async Task InformationPagesOpen(string page, string heading)
     {
-        var site = await Open(page);
+        var site = await Site.Open(page);
         Assert.EndsWith("/Buyer/" + page, site.Url.AbsolutePath);
         Assert.Contains("<h2>" + heading + "</h2>", site.Html);
     }
