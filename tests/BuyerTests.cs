@@ -36,18 +36,29 @@ public class BuyerTests
         Assert.Contains(">Pune</option>", site.Html);
         Assert.DoesNotContain(">Surat</option>", site.Html);
         byte[] picture = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "blank.jpg"));
-        await site.Post(new() { ["ddlCity"] = "2", ["txtAddress"] = "9 Lake View", ["btnUpdate"] = "Update" }, file: ("fuImage", "second-buyer.jpg", picture));
+        await site.Post(new() { ["ddlCity"] = "2", ["txtAddress"] = "9 Lake View", ["btnUpdate"] = "Update" }, file: ("fuImage", "second-buyer.JPG", picture));
         Assert.Contains("Profile Updated Successfully", site.Html);
         Assert.Contains("9 Lake View", site.Html);
         Assert.Contains("Pune", site.Html);
-        Assert.Contains("UserImage/second-buyer.jpg", site.Html);
+        Assert.Contains("UserImage/2_second-buyer.JPG", site.Html);
         var image = new Site();
-        await image.Get("UserImage/second-buyer.jpg");
+        await image.Get("UserImage/2_second-buyer.JPG");
 
+        // A picture named like the one other buyers show is stored apart from it.
+        await image.Get("UserImage/blank.jpg");
+        string placeholder = image.Html;
         await site.Post(new() { ["btnEdit"] = "Edit" });
         await site.Post(new() { ["ddlState"] = "2" }, "ddlState");
-        await site.Post(new() { ["ddlCity"] = "4", ["txtAddress"] = "4 Ring Road", ["btnUpdate"] = "Update" });
+        await site.Post(new() { ["ddlCity"] = "4", ["txtAddress"] = "4 Ring Road", ["btnUpdate"] = "Update" }, file: ("fuImage", "blank.jpg", [.. picture, 0]));
         Assert.Contains("Surat", site.Html);
+        Assert.Contains("UserImage/2_blank.jpg", site.Html);
+        await image.Get("UserImage/blank.jpg");
+        Assert.Equal(placeholder, image.Html);
+
+        // A picture that is not a .jpg is not taken, and the stored one stays.
+        await site.Post(new() { ["btnEdit"] = "Edit" });
+        await site.Post(new() { ["btnUpdate"] = "Update" }, file: ("fuImage", "second-buyer.png", picture));
+        Assert.Contains("UserImage/2_blank.jpg", site.Html);
     }
 
     [Fact]

@@ -36,6 +36,9 @@ public class Site
         return site;
     }
 
+    /// <summary>The same page in a browser whose session has gone.</summary>
+    public Site WithoutSession() => new Site { Html = Html, Url = Url };
+
     /// <summary>Posts the page back; target and argument fill __EVENTTARGET and __EVENTARGUMENT.</summary>
     public async Task Post(Dictionary<string, string> fields, string target = "", string argument = "", (string Id, string FileName, byte[] Data)? file = null)
     {

@@ -11,7 +11,7 @@ public partial class Buyer_ActiveTenders : System.Web.UI.Page
     string date = System.DateTime.Today.ToString();
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (!IsPostBack || Session["UserAuthentication"] == null)
         {
             if (Session["UserAuthentication"] == null)
             {

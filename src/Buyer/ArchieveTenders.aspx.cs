@@ -10,7 +10,7 @@ public partial class Buyer_ArchieveTenders : System.Web.UI.Page
     BAL b = new BAL();
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (!IsPostBack || Session["UserAuthentication"] == null)
         {
             if (Session["UserAuthentication"] == null)
             {

@@ -12,7 +12,7 @@ public partial class Buyer_BuyerProfile : System.Web.UI.Page
     BAL b = new BAL();
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (!IsPostBack || Session["UserAuthentication"] == null)
         {
             if (Session["UserAuthentication"] == null)
             {
@@ -138,15 +138,19 @@ public partial class Buyer_BuyerProfile : System.Web.UI.Page
         b.mobno = txtMobile.Text;
         if (fuser.HasFile)
         {
-            string strfilename = fuser.FileName;
+            string strfilename = Pid + "_" + Path.GetFileName(fuser.FileName);
             string extension = Path.GetExtension(strfilename);
-            if (extension == ".jpg")
+            if (extension.ToLower() == ".jpg")
             {
                 string strPath = Server.MapPath("~/UserImage/") + strfilename;
                 fuser.SaveAs(strPath);
 
                 string strPath1 = "~/UserImage/" + strfilename;
                 b.UserImage = strPath1;
+            }
+            else
+            {
+                b.UserImage = imgPhoto.ImageUrl.ToString();
             }
         }
         else

@@ -11,7 +11,7 @@ public partial class Buyer_Tender_Bidding : System.Web.UI.Page
     BAL b = new BAL();
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (!IsPostBack || Session["UserAuthentication"] == null)
         {
             if (Session["UserAuthentication"] != null)
             {
