@@ -46,8 +46,7 @@ public partial class Buyer_BidOnTender : System.Web.UI.Page
     #region methods
     private void FillProcess()
     {
-        DataTable dt = new DataTable();
-        dt = d.selectTenderdetail();
+        DataTable dt = d.selectTenderdetail();
         if (dt.Rows.Count > 0)
         {
             PagedDataSource pds = new PagedDataSource();
@@ -56,7 +55,7 @@ public partial class Buyer_BidOnTender : System.Web.UI.Page
             pds.PageSize = 1;
             pds.CurrentPageIndex = index;
             ViewState["LP"] = pds.PageCount - 1;
-            lblmsg.Text = "Page:" +(Convert.ToInt16(pds.CurrentPageIndex)+1).ToString();
+            lblmsg.Text = "Page:" + (pds.CurrentPageIndex + 1).ToString();
             TenderDetails.DataSource = pds;
             TenderDetails.DataBind();
             for (int i = 0; i < TenderDetails.Items.Count; i++)

@@ -145,17 +145,16 @@ public partial class Buyer_BuyerProfile : System.Web.UI.Page
                 string strPath = Server.MapPath("~/UserImage/") + strfilename;
                 fuser.SaveAs(strPath);
 
-                string strPath1 = "~/UserImage/" + strfilename;
-                b.UserImage = strPath1;
+                b.UserImage = "~/UserImage/" + strfilename;
             }
             else
             {
-                b.UserImage = imgPhoto.ImageUrl.ToString();
+                b.UserImage = imgPhoto.ImageUrl;
             }
         }
         else
         {
-            b.UserImage = imgPhoto.ImageUrl.ToString();
+            b.UserImage = imgPhoto.ImageUrl;
         }
         b.HQ = ddlStatus.SelectedItem.ToString();
         b.HA = txtYear.Text;

@@ -22,7 +22,7 @@ public partial class Buyer_SearchTender : System.Web.UI.Page
         }
         if (IsPostBack == false)
         {
-            string title = Convert.ToString(Request.QueryString["Title"]);
+            string title = Request.QueryString["Title"];
             fillgrid(title);
         }
 
@@ -37,6 +37,6 @@ public partial class Buyer_SearchTender : System.Web.UI.Page
     protected void grvTitle_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         grvTitle.PageIndex = e.NewPageIndex;
-        fillgrid(Convert.ToString(Request.QueryString["Title"]));
+        fillgrid(Request.QueryString["Title"]);
     }
 }
