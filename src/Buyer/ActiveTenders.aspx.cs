@@ -45,11 +45,11 @@ public partial class Buyer_ActiveTenders : System.Web.UI.Page
     }
     protected void grvActiveTenders_DataBound(object sender, EventArgs e)
     {
-        for (int r = 0; r < grvActiveTenders.Rows.Count; r++)
+        for (int i = 0; i < grvActiveTenders.Rows.Count; i++)
         {
-            int Tid = Convert.ToInt16(grvActiveTenders.DataKeys[r].Value);
-            Button btnBid = (Button)grvActiveTenders.Rows[r].FindControl("btnBid");
-            Label lblBid = (Label)grvActiveTenders.Rows[r].FindControl("lblBid");
+            int Tid = Convert.ToInt16(grvActiveTenders.DataKeys[i].Value);
+            Button btnBid = (Button)grvActiveTenders.Rows[i].FindControl("btnBid");
+            Label lblBid = (Label)grvActiveTenders.Rows[i].FindControl("lblBid");
 
             String Status = d.TenderStatus(Tid).Rows[0]["BidStatus"].ToString();
             if ((Status == "Bidding Done"))

@@ -110,7 +110,7 @@ public partial class Buyer_BuyerProfile : System.Web.UI.Page
         RadioButtonList rblgender = (RadioButtonList)frmBuyerProfile.Row.FindControl("rblGender");
         TextBox txtAddress = (TextBox)frmBuyerProfile.Row.FindControl("txtAddress");
         DropDownList ddlsid = (DropDownList)frmBuyerProfile.Row.FindControl("ddlState");
-        DropDownList cid = (DropDownList)frmBuyerProfile.Row.FindControl("ddlCity");
+        DropDownList ddlcid = (DropDownList)frmBuyerProfile.Row.FindControl("ddlCity");
 
         TextBox txtMobile = (TextBox)frmBuyerProfile.Row.FindControl("txtMobileno");
 
@@ -134,7 +134,7 @@ public partial class Buyer_BuyerProfile : System.Web.UI.Page
         }
         b.add = txtAddress.Text;
         b.sid = Convert.ToInt16(ddlsid.SelectedValue);
-        b.cid = Convert.ToInt16(cid.SelectedValue);
+        b.cid = Convert.ToInt16(ddlcid.SelectedValue);
         b.mobno = txtMobile.Text;
         if (fuser.HasFile)
         {

@@ -34,7 +34,7 @@ public partial class Buyer_Tender_Bidding : System.Web.UI.Page
     {
         b.Eid = Session["UserAuthentication"].ToString();
         b.Tid = Convert.ToInt16(Request.QueryString["TenderId"]);
-        b.Pid = Convert.ToInt16(d.selectuserprofile(b).Rows[0]["ProfileiD"].ToString());
+        b.Pid = Convert.ToInt16(d.selectuserprofile(b).Rows[0]["ProfileId"].ToString());
         b.BCost = Convert.ToDecimal(txtBid_Cost.Text);
         b.BDate = System.DateTime.Today;        
         b.BStatus = "Not Selected";

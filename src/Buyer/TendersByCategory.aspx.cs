@@ -58,11 +58,11 @@ public partial class Buyer_TendersByCategory : System.Web.UI.Page
 
     protected void grvCategory_DataBound(object sender, EventArgs e)
     {
-        for (int q = 0; q < grvCategory.Rows.Count; q++)
+        for (int i = 0; i < grvCategory.Rows.Count; i++)
         {
-            int Tid = Convert.ToInt16(grvCategory.DataKeys[q].Value);
-            Button btnBid = (Button)grvCategory.Rows[q].FindControl("btnBid");
-            Label lblBid = (Label)grvCategory.Rows[q].FindControl("lblBid");
+            int Tid = Convert.ToInt16(grvCategory.DataKeys[i].Value);
+            Button btnBid = (Button)grvCategory.Rows[i].FindControl("btnBid");
+            Label lblBid = (Label)grvCategory.Rows[i].FindControl("lblBid");
 
             String Status = d.TenderStatus(Tid).Rows[0]["BidStatus"].ToString();
             if ((Status == "Bidding Done"))

@@ -48,11 +48,11 @@ public partial class Buyer_TendersByCompany : System.Web.UI.Page
     }
     protected void grvCompany_DataBound(object sender, EventArgs e)
     {
-        for (int q = 0; q < grvCompany.Rows.Count; q++)
+        for (int i = 0; i < grvCompany.Rows.Count; i++)
         {
-            int Tid = Convert.ToInt16(grvCompany.DataKeys[q].Value);
-            Button btnBid = (Button)grvCompany.Rows[q].FindControl("btnBid");
-            Label lblBid = (Label)grvCompany.Rows[q].FindControl("lblBid");
+            int Tid = Convert.ToInt16(grvCompany.DataKeys[i].Value);
+            Button btnBid = (Button)grvCompany.Rows[i].FindControl("btnBid");
+            Label lblBid = (Label)grvCompany.Rows[i].FindControl("lblBid");
 
             String Status = d.TenderStatus(Tid).Rows[0]["BidStatus"].ToString();
             if ((Status == "Bidding Done"))

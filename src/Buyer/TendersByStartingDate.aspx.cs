@@ -50,11 +50,11 @@ public partial class Buyer_TendersByStartingDate : System.Web.UI.Page
     }
     protected void grvStartDate_DataBound(object sender, EventArgs e)
     {
-        for (int p = 0; p < grvStartDate.Rows.Count; p++)
+        for (int i = 0; i < grvStartDate.Rows.Count; i++)
         {
-            int Tid = Convert.ToInt16(grvStartDate.DataKeys[p].Value);
-            Button btnBid = (Button)grvStartDate.Rows[p].FindControl("btnBid");
-            Label lblBid = (Label)grvStartDate.Rows[p].FindControl("lblBid");
+            int Tid = Convert.ToInt16(grvStartDate.DataKeys[i].Value);
+            Button btnBid = (Button)grvStartDate.Rows[i].FindControl("btnBid");
+            Label lblBid = (Label)grvStartDate.Rows[i].FindControl("lblBid");
 
             String Status = d.TenderStatus(Tid).Rows[0]["BidStatus"].ToString();
             if ((Status == "Bidding Done"))
