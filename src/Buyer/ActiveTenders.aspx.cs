@@ -52,7 +52,7 @@ public partial class Buyer_ActiveTenders : System.Web.UI.Page
             Label lblBid = (Label)grvActiveTenders.Rows[i].FindControl("lblBid");
 
             String Status = d.TenderStatus(Tid).Rows[0]["BidStatus"].ToString();
-            if ((Status == "Bidding Done"))
+            if (Status == "Bidding Done")
             {
                 btnBid.Visible = false;
                 lblBid.Visible = true;

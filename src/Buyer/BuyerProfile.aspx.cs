@@ -124,7 +124,7 @@ public partial class Buyer_BuyerProfile : System.Web.UI.Page
         b.Compnm = txtCompany.Text;
         b.Fname = txtFirstName.Text;
         b.Lname = txtLastName.Text;
-        if ((rblgender.SelectedItem.ToString() == "Male"))
+        if (rblgender.SelectedItem.ToString() == "Male")
         {
             b.gen = rblgender.SelectedItem.ToString();
         }

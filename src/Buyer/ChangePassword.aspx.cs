@@ -30,10 +30,10 @@ public partial class Buyer_ChangePassword : System.Web.UI.Page
 
         String Uname = Session["UserAuthentication"].ToString();
         String pwd = d.UPassword(Uname).Rows[0]["Password"].ToString();
-        if ((pwd == pwd1))
+        if (pwd == pwd1)
         {
             int i = d.Changepassword(pwd1, pwd2, Uname);
-            if ((i > 0))
+            if (i > 0)
             {
                 Label1.Text = "Password Successfully Changed";
             }

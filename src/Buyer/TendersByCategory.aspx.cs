@@ -65,7 +65,7 @@ public partial class Buyer_TendersByCategory : System.Web.UI.Page
             Label lblBid = (Label)grvCategory.Rows[i].FindControl("lblBid");
 
             String Status = d.TenderStatus(Tid).Rows[0]["BidStatus"].ToString();
-            if ((Status == "Bidding Done"))
+            if (Status == "Bidding Done")
             {
                 btnBid.Visible = false;
                 lblBid.Visible = true;

@@ -55,7 +55,7 @@ public partial class Buyer_TendersByCompany : System.Web.UI.Page
             Label lblBid = (Label)grvCompany.Rows[i].FindControl("lblBid");
 
             String Status = d.TenderStatus(Tid).Rows[0]["BidStatus"].ToString();
-            if ((Status == "Bidding Done"))
+            if (Status == "Bidding Done")
             {
                 btnBid.Visible = false;
                 lblBid.Visible = true;

@@ -57,7 +57,7 @@ public partial class Buyer_TendersByStartingDate : System.Web.UI.Page
             Label lblBid = (Label)grvStartDate.Rows[i].FindControl("lblBid");
 
             String Status = d.TenderStatus(Tid).Rows[0]["BidStatus"].ToString();
-            if ((Status == "Bidding Done"))
+            if (Status == "Bidding Done")
             {
                 btnBid.Visible = false;
                 lblBid.Visible = true;
